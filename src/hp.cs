@@ -1,0 +1,48 @@
+using UnityEngine;
+using TMPro;
+
+public class hp : MonoBehaviour
+{
+    int hhp;
+    int speed;
+    int time;
+    public TMP_InputField timeField;
+    public TMP_InputField speedField;
+    public TMP_InputField hpField;
+    public TMP_Text timeText;
+    public TMP_Text hpText;
+    public TMP_Text speedText;
+    public void UpdateValues()
+    {
+        // Convert.ToInt32 throws on text that is not an integer, and the statics are then left
+        // unchanged.
+        time = System.Convert.ToInt32(timeField.text);
+        hhp = System.Convert.ToInt32(hpField.text);
+        speed = System.Convert.ToInt32(speedField.text);
+        // Values are kept in statics so a later Start in another scene shows the same numbers.
+        StaticHolder1.hp = hhp;
+        StaticHolder1.time = time;
+        StaticHolder1.speed = speed;
+        RedrawValues();
+    }
+    public void RedrawValues()
+    {
+        timeText.text = "time : " + time.ToString();
+        hpText.text = "HP : " + hhp.ToString();
+        speedText.text = "speed : " + speed.ToString();
+    }
+
+    void Start()
+    {
+        // Reads back what UpdateValues last stored; before that, all three are 0.
+        hhp = StaticHolder1.hp;
+        time = StaticHolder1.time;
+        speed = StaticHolder1.speed;
+        RedrawValues();
+    }
+
+    void Update()
+    {
+
+    }
+}
