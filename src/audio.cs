@@ -22,11 +22,11 @@ public class audio : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.M))
         {
-            // The flag is flipped first, then copied into mute on attack and jump only; walk is
-            // never muted here.
+            // The flag is flipped first, then attack and jump are muted exactly when it is off;
+            // walk is never muted here.
             AudioOn = !AudioOn;
-            attack.mute = AudioOn;
-            jump.mute = AudioOn;
+            attack.mute = !AudioOn;
+            jump.mute = !AudioOn;
         }
         // Starts walk only when it is not already playing, so holding a direction never restarts
         // the clip.
