@@ -37,8 +37,9 @@ namespace UnityEngine
             Input.held = new HashSet<string>(held);
             time += dt;
             var live = objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
-            foreach (var b in live.Where(started.Add).ToList())
-                Send(b, "Start");
+            foreach (var b in live)
+                if (started.Add(b))
+                    Send(b, "Start");
             foreach (var b in live.Where(b => objects.Contains(b.gameObject)))
                 Send(b, "Update");
             foreach (var call in invokes.OrderBy(c => c.due).ToList())
