@@ -182,8 +182,9 @@ public static class Scenes
         waterfall.AddComponent<AudioSource>();
         waterfall.AddComponent<volumeHolder>();
         var sign = Add<SpriteRenderer>("Sign");
-        sign.gameObject.AddComponent<asssets>().Res = Blank("Res");
-        sign.GetComponent<asssets>().Res1 = Blank("Res1");
+        var look = sign.gameObject.AddComponent<asssets>();
+        look.Res = Blank("Res");
+        look.Res1 = Blank("Res1");
         Add<inventoryyy>("Bag");
         Make("Stool", "tab", 3);
         Make("Stool", "tab", 5);
