@@ -129,7 +129,7 @@ SceneManager.LoadScene("Adventure");
 var hero = Object.FindObjectOfType<PlayerController>();
 var sound = hero.GetComponent<audio>();
 var thrower = Object.FindObjectOfType<platforms>();
-foreach (var (axis, mouse) in new[] { (1, new Vector3(300, 150, 0)), (-1, new Vector3(150, 300, 0)), (-1, new Vector3(60, 60, 0)) })
+foreach (var (axis, mouse) in new[] { (1, new Vector3(700, 450, 0)), (-1, new Vector3(100, 450, 0)), (-1, new Vector3(60, 60, 0)) })
 {
     Input.horizontal = axis;
     Engine.Step(Frame);

@@ -188,7 +188,8 @@ public static class Scenes
         Add<inventoryyy>("Bag");
         Make("Stool", "tab", 3);
         Make("Stool", "tab", 5);
-        var thrower = Add<platforms>("Thrower");
+        Add<Camera>("Main Camera");
+        var thrower = player.gameObject.AddComponent<platforms>();
         thrower.spawn = Engine.Prefab("Platform");
         thrower.spawn.AddComponent<Rigidbody2D>();
         thrower.count = 2;

@@ -12,12 +12,13 @@ public class GameManager : MonoBehaviour
     public List<Button> buttons = new List<Button>();
     public GameObject gameOverCanvas;
     /// <summary>
-    /// Stops the decay loop, locks the buttons and resets the static stats so the next run starts
-    /// full.
+    /// Stops the decay loop and a pending unlock, locks the buttons and resets the static stats so
+    /// the next run starts full.
     /// </summary>
     private void GameOver()
     {
         CancelInvoke("DoGameCicle");
+        CancelInvoke("UndoBlock");
         for(int i = 0; i < buttons.Count; i++)
         {
             buttons[i].interactable = false;

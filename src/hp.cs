@@ -14,11 +14,10 @@ public class hp : MonoBehaviour
     public TMP_Text speedText;
     public void UpdateValues()
     {
-        // Convert.ToInt32 throws on text that is not an integer, and the statics are then left
-        // unchanged.
-        time = System.Convert.ToInt32(timeField.text);
-        hhp = System.Convert.ToInt32(hpField.text);
-        speed = System.Convert.ToInt32(speedField.text);
+        // Convert.ToInt32 throws on text that is not an integer; all three are read before any is
+        // kept, so the values, statics and display are then left unchanged.
+        (time, hhp, speed) = (System.Convert.ToInt32(timeField.text), System.Convert.ToInt32(hpField.text),
+            System.Convert.ToInt32(speedField.text));
         // Values are kept in statics so a later Start in another scene shows the same numbers.
         StaticHolder1.hp = hhp;
         StaticHolder1.time = time;

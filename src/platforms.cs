@@ -12,10 +12,10 @@ public class platforms : MonoBehaviour
     void Update()
     {
         if (Input.GetButtonDown("Fire1") && count>0) {
-            // Uses the mouse's screen position in pixels, not a direction from the player.
-            shootDirection = Input.mousePosition;
+            // Aims from this object's place on screen to the mouse, in pixels.
+            shootDirection = Input.mousePosition - Camera.main.WorldToScreenPoint(transform.position);
             GameObject newPlatform = Instantiate(spawn, transform.position, transform.rotation);
-            // Pixels divided by 30, e.g. mouse at (300, 150) gives velocity (10, 5).
+            // Pixels divided by 30, e.g. the mouse 300 left and 150 above gives velocity (-10, 5).
             newPlatform.GetComponent<Rigidbody2D>().velocity = shootDirection / 30;
             count--;
         }

@@ -80,8 +80,8 @@ public class AdventureTests
     [Fact]
     public void Fire1ThrowsAPlatformAtTheMouseWhileCountLasts()
     {
-        Play.Load("Adventure");
-        Input.mousePosition = new Vector3(300, 150, 0);
+        Hero().transform.position = new Vector3(3, 0, 0);
+        Input.mousePosition = new Vector3(280, 450, 0);
         for (int i = 0; i < 3; i++)
         {
             Engine.Step(Play.Frame, "Fire1");
@@ -89,7 +89,7 @@ public class AdventureTests
         }
         var thrown = Engine.objects.Where(o => o.name == "Platform(Clone)").ToList();
         Assert.Equal(2, thrown.Count);
-        Assert.All(thrown, p => Assert.Equal(new Vector2(10, 5), p.GetComponent<Rigidbody2D>().velocity));
+        Assert.All(thrown, p => Assert.Equal(new Vector2(-10, 5), p.GetComponent<Rigidbody2D>().velocity));
         Assert.Equal(0, Object.FindObjectOfType<platforms>().count);
     }
 }

@@ -50,6 +50,18 @@ namespace UnityEngine
         public float GetFloat(string name) => floats.GetValueOrDefault(name);
     }
 
+    /// <summary>An orthographic camera centred on its object: no rendering, only where a point falls on screen.</summary>
+    public class Camera : Behaviour
+    {
+        public float orthographicSize = 5;
+        public int pixelWidth = 800, pixelHeight = 600;
+
+        public static Camera main => FindObjectOfType<Camera>();
+
+        public Vector3 WorldToScreenPoint(Vector3 position) =>
+            (position - transform.position) * (pixelHeight / 2f / orthographicSize) + new Vector3(pixelWidth / 2f, pixelHeight / 2f, 0);
+    }
+
     public class AudioClip : Object
     {
     }
