@@ -3,7 +3,7 @@ using TMPro;
 
 public class hp : MonoBehaviour
 {
-    int hhp;
+    int health;
     int speed;
     int time;
     public TMP_InputField timeField;
@@ -16,10 +16,10 @@ public class hp : MonoBehaviour
     {
         // Convert.ToInt32 throws on text that is not an integer; all three are read before any is
         // kept, so the values, statics and display are then left unchanged.
-        (time, hhp, speed) = (System.Convert.ToInt32(timeField.text), System.Convert.ToInt32(hpField.text),
+        (time, health, speed) = (System.Convert.ToInt32(timeField.text), System.Convert.ToInt32(hpField.text),
             System.Convert.ToInt32(speedField.text));
         // Values are kept in statics so a later Start in another scene shows the same numbers.
-        StaticHolder1.hp = hhp;
+        StaticHolder1.hp = health;
         StaticHolder1.time = time;
         StaticHolder1.speed = speed;
         RedrawValues();
@@ -27,14 +27,14 @@ public class hp : MonoBehaviour
     public void RedrawValues()
     {
         timeText.text = "time : " + time.ToString();
-        hpText.text = "HP : " + hhp.ToString();
+        hpText.text = "HP : " + health.ToString();
         speedText.text = "speed : " + speed.ToString();
     }
 
     void Start()
     {
         // Reads back what UpdateValues last stored; before that, all three are 0.
-        hhp = StaticHolder1.hp;
+        health = StaticHolder1.hp;
         time = StaticHolder1.time;
         speed = StaticHolder1.speed;
         RedrawValues();
