@@ -6,8 +6,7 @@ public class random : MonoBehaviour
     void Start()
     {
         // Integer Range excludes the upper bound, so each offset is -10 to 9.
-        Vector3 translation = new Vector3(Random.Range(-10, 10), Random.Range(-10, 10), 0);
-        transform.Translate(translation);
+        transform.Translate(new Vector3(Random.Range(-10, 10), Random.Range(-10, 10), 0));
     }
 
     // Update is called once per frame

@@ -33,7 +33,6 @@ public class volumeHolder : MonoBehaviour
         }
 
         // Falls off in a straight line, e.g. min 2, max 10 and distance 6 give 1 - 4/8 = 0.5.
-        float volume = 1f - ((distance - minRange) / (maxRange - minRange));
-        source.volume = volume;
+        source.volume = 1f - ((distance - minRange) / (maxRange - minRange));
     }
 }
