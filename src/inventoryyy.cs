@@ -26,6 +26,6 @@ public class inventoryyy : MonoBehaviour
             // Destroys the item after counting it, so each item is counted once.
             Destroy(collision.gameObject);
             PrintInv();
-        };
+        }
     }
 }
